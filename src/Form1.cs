@@ -70,7 +70,10 @@ namespace PIC2BYTES
             //converting image to 1 bit image using floyd–Steinberg algorithm
             using (Bitmap input = new Bitmap(input1.Width, input1.Height))
             {
-                input.SetResolution(input1.HorizontalResolution,input1.VerticalResolution);
+                // A source with no resolution (0, as Mono reports for BMP files) keeps the new
+                // bitmap's own.
+                if (input1.HorizontalResolution > 0 && input1.VerticalResolution > 0)
+                    input.SetResolution(input1.HorizontalResolution,input1.VerticalResolution);
                 using (var graphics = Graphics.FromImage(input))
                 {
                     // Transparent areas of the source are drawn over white, so they dither as
