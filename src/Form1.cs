@@ -248,7 +248,7 @@ namespace PIC2BYTES
             foreach (int x in bmp_8x1bit_in_line)
             {
                 if (x == 0) nWhite++;
-                if (x < 255) nInB++;
+                if (x > 0 && x < 255) nInB++;
                 if (x == 255) nBlack++;
             }
             textBox_log.AppendText("Fully White Chunks are : " + nWhite + "\r\n" +
