@@ -121,14 +121,15 @@ namespace PIC2BYTES.Tests
         }
 
         // Column 1 has row 9 and row 15 black, column 2 row 8: in chunk row 1 they are bits 1
-        // and 7 of one byte and bit 0 of the next.
+        // and 7 of one byte and bit 0 of the next. Row 16 of column 2 is bit 0 of chunk row 2.
         static Form1 RunSmallPicture()
         {
-            return Run(3, 16, g =>
+            return Run(3, 24, g =>
             {
                 g.FillRectangle(Brushes.Black, 1, 9, 1, 1);
                 g.FillRectangle(Brushes.Black, 1, 15, 1, 1);
                 g.FillRectangle(Brushes.Black, 2, 8, 1, 1);
+                g.FillRectangle(Brushes.Black, 2, 16, 1, 1);
             });
         }
 
@@ -242,19 +243,19 @@ namespace PIC2BYTES.Tests
         [Fact]
         public void CopyUncompressed_PacksEachColumnOfEightRowsIntoOneByte_TopRowInBit0()
         {
-            Assert.Equal("uint8_t image_uncompressed[] = { 0, 0, 0, 0, 130, 1} ;", Copy(RunSmallPicture(), "copy_uncompressed_Click"));
+            Assert.Equal("uint8_t image_uncompressed[] = { 0, 0, 0, 0, 130, 1, 0, 0, 1} ;", Copy(RunSmallPicture(), "copy_uncompressed_Click"));
         }
 
         [Fact]
         public void CopyCompressed_PutsTheCompressedArrayOnTheClipboard()
         {
-            Assert.Equal("uint8_t compressed_image[] = { 0, 2, 1, 0, 2, 0, 130, 1 };", Copy(RunSmallPicture(), "button_copy_compressed_Click"));
+            Assert.Equal("uint8_t compressed_image[] = { 0, 2, 2, 0, 2, 1, 130, 1, 1, 0, 1 };", Copy(RunSmallPicture(), "button_copy_compressed_Click"));
         }
 
         [Fact]
         public void CopyPadding_AddsTheLeftColumnAndTopChunkRow()
         {
-            Assert.Equal("uint8_t compressed_image[] = { 0, 2, 1, 0, 2, 0, 130, 1 };\r\n" +
+            Assert.Equal("uint8_t compressed_image[] = { 0, 2, 2, 0, 2, 1, 130, 1, 1, 0, 1 };\r\n" +
                 "uint16_t compressed_image_x_left_coordinate = 1;\r\n" +
                 "uint16_t compressed_image_y_up_coordinate = 1;", Copy(RunSmallPicture(), "button_copy_padding_Click"));
         }
@@ -267,7 +268,7 @@ namespace PIC2BYTES.Tests
 
             Assert.Equal("About", seen[0]);
             Assert.StartsWith("Copyright (c) 2018 Dana Whitlow\r\n", seen[1]);
-            Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => !(f is Form1));
         }
 
         [Fact]
