@@ -325,7 +325,7 @@ namespace PIC2BYTES
                     y_ptr = 0;
                     x_ptr += 1;
                 }
-            } while ((y_ptr * (bmp_width_in_chunk) + x_ptr) < (bmp_width_in_chunk * bmp_height_in_chunk));
+            } while ((x_ptr * (bmp_height_in_chunk) + y_ptr) < (bmp_width_in_chunk * bmp_height_in_chunk));
             x_ptr = bmp_width_in_chunk - 1;
             y_ptr = (int)bmp_height_in_chunk - 1;
             do
@@ -344,7 +344,7 @@ namespace PIC2BYTES
                     y_ptr = (int)bmp_height_in_chunk - 1;
                     x_ptr -= 1;
                 }
-            } while ((y_ptr * (bmp_width_in_chunk) + x_ptr) >= 0);
+            } while ((x_ptr * (bmp_height_in_chunk) + y_ptr) >= 0);
             this.Compressed_Image.data = new List<int>();
 
             xx = 0;
@@ -523,7 +523,7 @@ namespace PIC2BYTES
                     zero = zero + (int)data[counter++];
                 }
 
-                for (; ; )
+                while (temp_x < one)
                 {
                     // A literal is drawn only while inside the box width. Past the right edge, the
                     // position jumps to the left edge of the next row before drawing continues.
@@ -554,8 +554,6 @@ namespace PIC2BYTES
                         zeros = zeros + bmp_width_in_chunk;
                         line_end = line_end + bmp_width_in_chunk;
                     }
-
-                    if (temp_x >= one) break;
                 }
                 // A skip counts only chunks inside the box, so any overrun past the row end is
                 // carried to the next row by the check below.

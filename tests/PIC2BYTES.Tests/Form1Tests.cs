@@ -238,6 +238,11 @@ namespace PIC2BYTES.Tests
             Assert.True(Get<Button>(form, "copy_uncompressed").Enabled);
             Assert.True(Get<Button>(form, "button_copy_compressed").Enabled);
             Assert.True(Get<Button>(form, "button_copy_padding").Enabled);
+
+            // A blank picture has no chunk to draw: one empty record, and a blank recreated image.
+            form = Run(40, 20, g => { });
+            Assert.Equal("uint8_t image_compressed[] = { 0, 1, 1, 0, 0, 0};", Compressed(form));
+            AssertRecreatedEqualsConverted(form);
         }
 
         [Fact]
