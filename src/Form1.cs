@@ -178,8 +178,10 @@ namespace PIC2BYTES
             file_opened = dlg.FileName;
             image_in = new Bitmap(file_opened, true);
             bmp = ConvertTo1Bit(image_in);
+            if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
             pictureBox1.Image = image_in;
             pictureBox1.Dock = DockStyle.Fill;
+            if (pictureBox_out.Image != null) pictureBox_out.Image.Dispose();
             pictureBox_out.Image = bmp;
             pictureBox_out.Dock = DockStyle.Fill;
             //padding bmp_height to a multiple of 8 to convert each 8-pixel column into 1 byte
