@@ -226,14 +226,14 @@ namespace PIC2BYTES
                     // Each chunk is one column, eight rows tall, with the top row in bit 0. With a
                     // width of 10, counter 25 is column 5 of chunk row 2, which covers pixel rows
                     // 16 to 23.
-                    cmbd_monochrome_color = cmbd_monochrome_color + (bmp_1bit[(counter % bmp_width_in_chunk), ((int)counter / bmp_width_in_chunk) * 8 + j] << j);
+                    cmbd_monochrome_color = cmbd_monochrome_color + (bmp_1bit[(counter % bmp_width_in_chunk), (counter / bmp_width_in_chunk) * 8 + j] << j);
                 }
                 bmp_8x1bit_in_line[counter] = cmbd_monochrome_color;
             }
             //wrap bmp_8x1bit in 2d array again
             for (int counter = 0; counter < bmp_width_in_chunk * bmp_height_in_chunk; counter++)
             {
-                bmp_8x1bit_2d[(counter % bmp_width_in_chunk), (int)counter / bmp_width_in_chunk] = bmp_8x1bit_in_line[counter];
+                bmp_8x1bit_2d[(counter % bmp_width_in_chunk), counter / bmp_width_in_chunk] = bmp_8x1bit_in_line[counter];
             }
             //--------------------------------------------make C array out of the 1 bit byte array
 
@@ -242,7 +242,7 @@ namespace PIC2BYTES
             out_uncompressed = (out_uncompressed.Remove(out_uncompressed.Length - 2));
             out_uncompressed = out_uncompressed + "} ;";
             copy_uncompressed.Enabled = true;
-            textBox_log.AppendText(out_uncompressed + "\r\nUncompressed Bytes are:" + ((int)bmp_8x1bit_in_line.Length) + "\r\n\r\n");
+            textBox_log.AppendText(out_uncompressed + "\r\nUncompressed Bytes are:" + bmp_8x1bit_in_line.Length + "\r\n\r\n");
 
             //compress
 
@@ -288,7 +288,7 @@ namespace PIC2BYTES
                 }
             } while ((y_ptr * (bmp_width_in_chunk) + x_ptr) < (bmp_width_in_chunk * bmp_height_in_chunk));
             x_ptr = 0;
-            y_ptr = (int)bmp_height_in_chunk - 1;
+            y_ptr = bmp_height_in_chunk - 1;
             do
             {
 
@@ -329,7 +329,7 @@ namespace PIC2BYTES
                 }
             } while ((x_ptr * (bmp_height_in_chunk) + y_ptr) < (bmp_width_in_chunk * bmp_height_in_chunk));
             x_ptr = bmp_width_in_chunk - 1;
-            y_ptr = (int)bmp_height_in_chunk - 1;
+            y_ptr = bmp_height_in_chunk - 1;
             do
             {
 
@@ -343,7 +343,7 @@ namespace PIC2BYTES
                 y_ptr -= 1;
                 if (y_ptr < 0)
                 {
-                    y_ptr = (int)bmp_height_in_chunk - 1;
+                    y_ptr = bmp_height_in_chunk - 1;
                     x_ptr -= 1;
                 }
             } while ((x_ptr * (bmp_height_in_chunk) + y_ptr) >= 0);
@@ -351,9 +351,9 @@ namespace PIC2BYTES
 
             xx = 0;
             x_ptr = 0;
-            int last_in_array = ((int)bmp_width_in_chunk) * ((int)bmp_height_in_chunk);
+            int last_in_array = bmp_width_in_chunk * bmp_height_in_chunk;
             // This is the flat index of the first non-background chunk, where encoding starts.
-            x_ptr = this.Compressed_Image.x_left_coordinate + this.Compressed_Image.offset_from_start_in_chuncks + this.Compressed_Image.y_up_coordinate * (int)bmp_width_in_chunk;
+            x_ptr = this.Compressed_Image.x_left_coordinate + this.Compressed_Image.offset_from_start_in_chuncks + this.Compressed_Image.y_up_coordinate * bmp_width_in_chunk;
 
             int temp_x = 0;
             this.Compressed_Image.width = this.Compressed_Image.x_right_coordinate - this.Compressed_Image.x_left_coordinate + 1;
@@ -388,7 +388,7 @@ namespace PIC2BYTES
                             // drawn area. For each row crossed, the columns outside the box are
                             // subtracted. With 20 columns, a box 5 wide and one row crossed, 15 is
                             // taken off.
-                            temp_x = temp_x - (int)(bmp_width_in_chunk - this.Compressed_Image.width) * (((int)(x_ptr / bmp_width_in_chunk)) - (int)(x_ptr_temp / bmp_width_in_chunk));
+                            temp_x = temp_x - (bmp_width_in_chunk - this.Compressed_Image.width) * (x_ptr / bmp_width_in_chunk - x_ptr_temp / bmp_width_in_chunk);
                         }
                     }
                     else
@@ -435,7 +435,7 @@ namespace PIC2BYTES
             foreach (int x in this.Compressed_Image.data) out_compressed = out_compressed + x.ToString() + ", ";
             out_compressed = out_compressed.Remove(out_compressed.Length - 2);
             out_compressed = out_compressed + "};";
-            textBox_log.AppendText("Compressed Bytes Count: " + (int)this.Compressed_Image.data.Count + "\r\n" + out_compressed);
+            textBox_log.AppendText("Compressed Bytes Count: " + this.Compressed_Image.data.Count + "\r\n" + out_compressed);
             textBox_log.Refresh();
 
             retest();
@@ -476,7 +476,7 @@ namespace PIC2BYTES
             Color color_background;
 
             // A value of 1 means black is the background, matching the choice made at encoding.
-            if ((int)data[counter++] == 1) 
+            if (data[counter++] == 1) 
             { 
                 color_background = Color.Black; 
             }
@@ -484,10 +484,10 @@ namespace PIC2BYTES
             { 
                 color_background = Color.White; 
             }
-            k1 = (int)data[counter++];
+            k1 = data[counter++];
             // The stored height is not needed. Decoding stops on the zero skip of the last record.
             counter++;
-            offset = (int)data[counter++];
+            offset = data[counter++];
             if (pictureBox_retest.Image != null) pictureBox_retest.Image.Dispose();
             // The height is rounded up to a whole chunk because every decoded chunk writes eight
             // rows.
@@ -502,27 +502,27 @@ namespace PIC2BYTES
 
             temp_x = 0;
             // This starts at the same flat index the encoder began from.
-            temp_p = offset + x_left + y_up * (int)bmp_width_in_chunk;
+            temp_p = offset + x_left + y_up * bmp_width_in_chunk;
             zeros = (temp_p / bmp_width_in_chunk) * bmp_width_in_chunk + x_left;
             int line_end = (zeros + k1);
             int next_line = zeros + bmp_width_in_chunk;
             int zero;
             do
             {
-                int one = (int)data[counter++];
+                int one = data[counter++];
                 // A count of 0xff means the real count follows as a high byte and a low byte.
                 if (one == 0xff)
                 {
-                    one = (int)data[counter++];
+                    one = data[counter++];
                     one = one<<8;
-                    one = one + (int)data[counter++];
+                    one = one + data[counter++];
                 }
-                zero = (int)data[counter++];
+                zero = data[counter++];
                 if (zero == 0xff)
                 {
-                    zero = (int)data[counter++];
+                    zero = data[counter++];
                     zero = zero << 8;
-                    zero = zero + (int)data[counter++];
+                    zero = zero + data[counter++];
                 }
 
                 while (temp_x < one)
@@ -531,10 +531,10 @@ namespace PIC2BYTES
                     // position jumps to the left edge of the next row before drawing continues.
                     if (temp_p < line_end)
                     {
-                        int p = (int)data[counter + temp_x];
+                        int p = data[counter + temp_x];
 
                         x_i = temp_p % bmp_width_in_chunk;
-                        y_i = ((int)temp_p / bmp_width_in_chunk);
+                        y_i = temp_p / bmp_width_in_chunk;
                         for (int kc = 0; kc < 8; kc++)
                         {
                             // Bit kc is pixel row kc within the chunk, and a set bit is black, the
@@ -589,7 +589,7 @@ namespace PIC2BYTES
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Information,
                             MessageBoxDefaultButton.Button1,
-                            (MessageBoxOptions)0,
+                            0,
                             "http://tools.example/bictes/");
         }
 
