@@ -246,7 +246,7 @@ namespace PIC2BYTES
 
             //compress
 
-            int nWhite = 0, nBlack = 0, nInB = 0, sample_color;
+            int nWhite = 0, nBlack = 0, nInB = 0, background_chunk;
             foreach (int x in bmp_8x1bit_in_line)
             {
                 if (x == 0) nWhite++;
@@ -261,20 +261,20 @@ namespace PIC2BYTES
             if (nWhite < nBlack)
             {
                 this.Compressed_Image.inverted = 1;
-                sample_color = 0xff; //it is 255 for byte but this converts to int in confitions like x<sample_color
+                background_chunk = 0xff; //it is 255 for byte but this converts to int in confitions like x<background_chunk
             }
             else
             {
                 this.Compressed_Image.inverted = 0;
-                sample_color = 0x00;
+                background_chunk = 0x00;
             }
 
-            int x_ptr = 0, y_ptr = 0, xx = 0;
+            int x_ptr = 0, y_ptr = 0, literal_count = 0;
             do
             {
                 // This is a row-major scan. The first non-background chunk gives the top chunk
                 // row, and its column is kept for now in the offset field.
-                if (bmp_8x1bit_2d[x_ptr, y_ptr] != sample_color)
+                if (bmp_8x1bit_2d[x_ptr, y_ptr] != background_chunk)
                 {
                     this.Compressed_Image.y_up_coordinate = y_ptr;
                     this.Compressed_Image.offset_from_start_in_chuncks = x_ptr;
@@ -294,7 +294,7 @@ namespace PIC2BYTES
 
                 // Scanning from the bottom row up, the first row with a non-background chunk is
                 // the bottom of the drawn area.
-                if (bmp_8x1bit_2d[x_ptr, y_ptr] != sample_color)
+                if (bmp_8x1bit_2d[x_ptr, y_ptr] != background_chunk)
                 {
                     this.Compressed_Image.y_down_coordinate = y_ptr;
                     break;
@@ -315,7 +315,7 @@ namespace PIC2BYTES
                 // left edge. Subtracting it turns the offset into the distance from the left edge
                 // to the first drawn chunk. For example, a first chunk at column 7 with the left
                 // edge at 3 gives an offset of 4.
-                if (bmp_8x1bit_2d[x_ptr, y_ptr] != sample_color)
+                if (bmp_8x1bit_2d[x_ptr, y_ptr] != background_chunk)
                 {
                     this.Compressed_Image.x_left_coordinate = x_ptr;
                     this.Compressed_Image.offset_from_start_in_chuncks -= x_ptr;
@@ -335,7 +335,7 @@ namespace PIC2BYTES
 
                 // Scanning from the right column leftwards, the first column with a non-background
                 // chunk is the right edge.
-                if (bmp_8x1bit_2d[x_ptr, y_ptr] != sample_color)
+                if (bmp_8x1bit_2d[x_ptr, y_ptr] != background_chunk)
                 {
                     this.Compressed_Image.x_right_coordinate = x_ptr;
                     break;
@@ -349,79 +349,79 @@ namespace PIC2BYTES
             } while ((x_ptr * (bmp_height_in_chunk) + y_ptr) >= 0);
             this.Compressed_Image.data = new List<int>();
 
-            xx = 0;
+            literal_count = 0;
             x_ptr = 0;
             int last_in_array = bmp_width_in_chunk * bmp_height_in_chunk;
             // This is the flat index of the first non-background chunk, where encoding starts.
             x_ptr = this.Compressed_Image.x_left_coordinate + this.Compressed_Image.offset_from_start_in_chuncks + this.Compressed_Image.y_up_coordinate * bmp_width_in_chunk;
 
-            int temp_x = 0;
+            int skip_count = 0;
             this.Compressed_Image.width = this.Compressed_Image.x_right_coordinate - this.Compressed_Image.x_left_coordinate + 1;
             this.Compressed_Image.height = this.Compressed_Image.y_down_coordinate - this.Compressed_Image.y_up_coordinate + 1;
             // Each pass emits one record: a count of literal chunks, a count of background chunks
             // to skip, then the literals themselves.
             do
             {
-                int x_ptr_temp = x_ptr;
-                xx = 0;
-                temp_x = 0;
+                int last_literal_ptr = x_ptr;
+                literal_count = 0;
+                skip_count = 0;
                 for (; ; )
                 {
-                    if (bmp_8x1bit_in_line[x_ptr] != sample_color)
+                    if (bmp_8x1bit_in_line[x_ptr] != background_chunk)
                     {
                         this.Compressed_Image.data.Add(bmp_8x1bit_in_line[x_ptr]);
-                        xx++;
-                        x_ptr_temp = x_ptr;
+                        literal_count++;
+                        last_literal_ptr = x_ptr;
                     }
                     else
-                        temp_x++;
+                        skip_count++;
                     x_ptr++;
                     if (x_ptr < last_in_array)
                     {
 
                         // A background chunk only extends the skip. The loop stops at the first
                         // literal that follows a skip.
-                        if (bmp_8x1bit_in_line[x_ptr] == sample_color || temp_x <= 0) continue;
+                        if (bmp_8x1bit_in_line[x_ptr] == background_chunk || skip_count <= 0) continue;
                         else
                         {
                             // A skip that crosses row ends must count only the chunks inside the
                             // drawn area. For each row crossed, the columns outside the box are
                             // subtracted. With 20 columns, a box 5 wide and one row crossed, 15 is
                             // taken off.
-                            temp_x = temp_x - (bmp_width_in_chunk - this.Compressed_Image.width) * (x_ptr / bmp_width_in_chunk - x_ptr_temp / bmp_width_in_chunk);
+                            skip_count = skip_count - (bmp_width_in_chunk - this.Compressed_Image.width) * (x_ptr / bmp_width_in_chunk - last_literal_ptr / bmp_width_in_chunk);
                         }
                     }
                     else
                     {
                         // The last record always has a skip of 0. The decoder uses that zero as
                         // its end marker.
-                        temp_x = 0;
+                        skip_count = 0;
                         break;
                     }
 
-                    if (temp_x != 0 || bmp_8x1bit_in_line[x_ptr] == sample_color) break;
+                    if (skip_count != 0 || bmp_8x1bit_in_line[x_ptr] == background_chunk) break;
                 }
 
-                // The counts go in front of the literals just added. Inserting twice at Count - xx
-                // puts the literal count first and the skip count after it. Counts of 255 or more
-                // use three values: 0xff, the high byte, then the low byte. A count of exactly 255
-                // also uses that form, so 0xff is never a plain count.
-                if (xx < 255)
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), xx);
+                // The counts go in front of the literals just added. Inserting twice at
+                // Count - literal_count puts the literal count first and the skip count after it.
+                // Counts of 255 or more use three values: 0xff, the high byte, then the low byte. A
+                // count of exactly 255 also uses that form, so 0xff is never a plain count.
+                if (literal_count < 255)
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), literal_count);
                 else
                 {
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), 0xff);
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), xx / 256);
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), xx %256);
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), 0xff);
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), literal_count / 256);
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), literal_count %256);
                 }
 
-                if (temp_x < 255)
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), temp_x);
+                if (skip_count < 255)
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), skip_count);
                 else
                 {
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), 0xff);
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), temp_x / 256);
-                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - xx), temp_x % 256);
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), 0xff);
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), skip_count / 256);
+                    this.Compressed_Image.data.Insert((this.Compressed_Image.data.Count - literal_count), skip_count % 256);
                 }
             } while (x_ptr < last_in_array);
             // The header is inverted, width, height, offset, in that order. It is inserted at the
