@@ -469,10 +469,10 @@ namespace PIC2BYTES
             int x_i = 0, y_i=0;
             int counter = 0;
             int offset;
-            int k1;
-            int temp_p;
-            int zeros = 0;
-            int temp_x = 0;
+            int box_width;
+            int position;
+            int line_start = 0;
+            int literals_drawn = 0;
             Color color_background;
 
             // A value of 1 means black is the background, matching the choice made at encoding.
@@ -484,7 +484,7 @@ namespace PIC2BYTES
             { 
                 color_background = Color.White; 
             }
-            k1 = data[counter++];
+            box_width = data[counter++];
             // The stored height is not needed. Decoding stops on the zero skip of the last record.
             counter++;
             offset = data[counter++];
@@ -500,41 +500,41 @@ namespace PIC2BYTES
                 }
             }
 
-            temp_x = 0;
+            literals_drawn = 0;
             // This starts at the same flat index the encoder began from.
-            temp_p = offset + x_left + y_up * bmp_width_in_chunk;
-            zeros = (temp_p / bmp_width_in_chunk) * bmp_width_in_chunk + x_left;
-            int line_end = (zeros + k1);
-            int next_line = zeros + bmp_width_in_chunk;
-            int zero;
+            position = offset + x_left + y_up * bmp_width_in_chunk;
+            line_start = (position / bmp_width_in_chunk) * bmp_width_in_chunk + x_left;
+            int line_end = (line_start + box_width);
+            int next_line = line_start + bmp_width_in_chunk;
+            int skip_count;
             do
             {
-                int one = data[counter++];
+                int literal_count = data[counter++];
                 // A count of 0xff means the real count follows as a high byte and a low byte.
-                if (one == 0xff)
+                if (literal_count == 0xff)
                 {
-                    one = data[counter++];
-                    one = one<<8;
-                    one = one + data[counter++];
+                    literal_count = data[counter++];
+                    literal_count = literal_count<<8;
+                    literal_count = literal_count + data[counter++];
                 }
-                zero = data[counter++];
-                if (zero == 0xff)
+                skip_count = data[counter++];
+                if (skip_count == 0xff)
                 {
-                    zero = data[counter++];
-                    zero = zero << 8;
-                    zero = zero + data[counter++];
+                    skip_count = data[counter++];
+                    skip_count = skip_count << 8;
+                    skip_count = skip_count + data[counter++];
                 }
 
-                while (temp_x < one)
+                while (literals_drawn < literal_count)
                 {
                     // A literal is drawn only while inside the box width. Past the right edge, the
                     // position jumps to the left edge of the next row before drawing continues.
-                    if (temp_p < line_end)
+                    if (position < line_end)
                     {
-                        int p = data[counter + temp_x];
+                        int p = data[counter + literals_drawn];
 
-                        x_i = temp_p % bmp_width_in_chunk;
-                        y_i = temp_p / bmp_width_in_chunk;
+                        x_i = position % bmp_width_in_chunk;
+                        y_i = position / bmp_width_in_chunk;
                         for (int kc = 0; kc < 8; kc++)
                         {
                             // Bit kc is pixel row kc within the chunk, and a set bit is black, the
@@ -545,34 +545,34 @@ namespace PIC2BYTES
                                 ((Bitmap)pictureBox_retest.Image).SetPixel(x_i, y_i * 8 + kc, Color.White);
                         }
 
-                        temp_p++;
-                        temp_x++;
+                        position++;
+                        literals_drawn++;
                     }
                     else
                     {
                         // Adding the columns outside the box moves from the end of one box row to
                         // the start of the next.
-                        temp_p += bmp_width_in_chunk - k1;
-                        zeros = zeros + bmp_width_in_chunk;
+                        position += bmp_width_in_chunk - box_width;
+                        line_start = line_start + bmp_width_in_chunk;
                         line_end = line_end + bmp_width_in_chunk;
                     }
                 }
                 // A skip counts only chunks inside the box, so any overrun past the row end is
                 // carried to the next row by the check below.
-                temp_p = temp_p + zero;
-                counter = counter + one;
-                temp_x = 0;
+                position = position + skip_count;
+                counter = counter + literal_count;
+                literals_drawn = 0;
 
-                if (temp_p >= line_end)
+                if (position >= line_end)
                 {
 
-                    temp_p += bmp_width_in_chunk - k1;
+                    position += bmp_width_in_chunk - box_width;
 
-                    zeros = zeros + bmp_width_in_chunk;
+                    line_start = line_start + bmp_width_in_chunk;
                     line_end = line_end + bmp_width_in_chunk;
                 }
 
-            } while (zero != 0);
+            } while (skip_count != 0);
             pictureBox_retest.Dock = DockStyle.Fill;
             pictureBox_retest.Refresh();
             // This is the compressed size as a percentage of the uncompressed size. For example,
