@@ -505,7 +505,6 @@ namespace PIC2BYTES
             position = offset + x_left + y_up * bmp_width_in_chunk;
             line_start = (position / bmp_width_in_chunk) * bmp_width_in_chunk + x_left;
             int line_end = (line_start + box_width);
-            int next_line = line_start + bmp_width_in_chunk;
             int skip_count;
             do
             {
