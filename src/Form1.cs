@@ -65,21 +65,21 @@ namespace PIC2BYTES
             InitializeComponent();
         }
 
-        public static Bitmap ConvertTo1Bit(Bitmap input1)
+        public static Bitmap ConvertTo1Bit(Bitmap source)
         {
             //converting image to 1 bit image using floyd–Steinberg algorithm
-            using (Bitmap input = new Bitmap(input1.Width, input1.Height))
+            using (Bitmap input = new Bitmap(source.Width, source.Height))
             {
                 // A source with no resolution (0, as Mono reports for BMP files) keeps the new
                 // bitmap's own.
-                if (input1.HorizontalResolution > 0 && input1.VerticalResolution > 0)
-                    input.SetResolution(input1.HorizontalResolution,input1.VerticalResolution);
+                if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                    input.SetResolution(source.HorizontalResolution,source.VerticalResolution);
                 using (var graphics = Graphics.FromImage(input))
                 {
                     // Transparent areas of the source are drawn over white, so they dither as
                     // white, not as black.
                     graphics.Clear(Color.White);
-                    graphics.DrawImageUnscaled(input1, 0, 0);
+                    graphics.DrawImageUnscaled(source, 0, 0);
                 }
 
                 byte[] bitPatterns = { 0x80, 0x40, 0x20, 0x10, 0x08, 0x04, 0x02, 0x01 };
