@@ -22,7 +22,7 @@ namespace PIC2BYTES
             public int height;
             public int offset_from_start_in_chuncks;
             public List<int> data;
-            public String ToString()
+            public override String ToString()
             {
                 return ("Inverted: " + inverted.ToString() + "\r\n" +
                 "x left coordinate: " + x_left_coordinate.ToString() + "\r\n" +
